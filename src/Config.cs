@@ -43,7 +43,7 @@ namespace MP3Recorder
             if (!File.Exists(_FileName)) { 
                 config = new Config(); 
                 config.FileName = _FileName;
-                return config; ;
+                return config;
             }
             XmlSerializer s = new XmlSerializer(typeof(Config));
             try
