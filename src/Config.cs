@@ -17,7 +17,6 @@ namespace MP3Recorder
             sEmail = "user@mail.example";
             sName = "示例用户";
             sRegCode = "";
-            nID = "";
             bShowWave = true ;
             wwidth = 800;
             wheight = 480;
